@@ -1,6 +1,5 @@
 // Stand-in for Microsoft SQL Server, which can't be had here: an ADO.NET provider that takes the
 // T-SQL that LINQ to SQL sends for dbo.MobileActive and runs it on SQLite through Microsoft.Data.Sqlite.
-using System;
 using System.Data.Common;
 using Microsoft.Data.Sqlite;
 
