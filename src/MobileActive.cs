@@ -251,8 +251,9 @@ namespace MOReceive
             db = new DBDataContext();
         }
         /// <summary>
-        /// Queues the record and submits at once. Every exception is caught and discarded, so the
-        /// method returns normally whether or not the row was written.
+        /// Queues the record and submits at once. Every exception is caught and logged, so the
+        /// method returns normally whether or not the row was written; MobileActiveID stays 0 when
+        /// it was not.
         /// </summary>
         public void Insert(MobileActive model)
         {
@@ -261,8 +262,13 @@ namespace MOReceive
                 db.MobileActives.InsertOnSubmit(model);
                 db.SubmitChanges();
             }
-            catch (Exception)
-            {                
+            catch (Exception ex)
+            {
+                LogManager.GetLogger(typeof(DBMobileActive)).Error("MobileActive insert failed", ex);
+                // A refused record stays pending in its context and would fail every later submit,
+                // so that context is dropped for a fresh one.
+                this.db.Dispose();
+                this.db = new DBDataContext();
             }
         }
 

@@ -67,12 +67,21 @@ namespace MOReceive.Tests
         {
             MobileActive noPhoneNumber = NewRecord(null, "DK ON");
             MobileActive tooLong = NewRecord("0912345678", new string('x', 161));
-            new DBMobileActive().Insert(noPhoneNumber);
+            log4net.Appender.MemoryAppender log = new log4net.Appender.MemoryAppender();
+            log4net.Config.BasicConfigurator.Configure(log);
+            DBMobileActive db = new DBMobileActive();
+            db.Insert(noPhoneNumber);
             new DBMobileActive().Insert(tooLong);
 
             Assert.Equal(0, noPhoneNumber.MobileActiveID);
             Assert.Equal(0, tooLong.MobileActiveID);
             Assert.Empty(new DBDataContext().MobileActives);
+            Assert.Equal(2, log.GetEvents().Length);
+
+            // The refused row is not left pending to fail the next insert on the same DBMobileActive.
+            MobileActive next = NewRecord("0912345678", "DK ON");
+            db.Insert(next);
+            Assert.Equal(1, next.MobileActiveID);
         }
 
         [Fact]
